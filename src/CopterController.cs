@@ -1,0 +1,126 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+
+public class CopterController : MonoBehaviour
+{
+    public static GameObject enemyClosest;
+    List<GameObject> listEnemyClosest;
+    List<GameObject> listEnemy;
+    List<GameObject> listBoss;
+
+    GameObject[] nEnemy;
+    GameObject[] nBox;
+    GameObject[] nBoss;
+    public Transform _player;
+    public static bool isFire;
+    public static float range;
+    public bool isActive = false;
+    void Start()
+    {
+            listEnemyClosest = new List<GameObject>();
+            listEnemy = new List<GameObject>();
+            isFire = false;
+        }
+    void Update()
+    {
+        // Looks the player up each frame, so movement is skipped while no object tagged Player
+        // exists; targeting still runs.
+        if (GameObject.FindGameObjectWithTag("Player") != null)
+        {
+            _player = GameObject.FindGameObjectWithTag("Player").transform;
+            if (isActive)
+            {
+                transform.position = Vector3.Lerp(transform.position, new Vector3(_player.transform.position.x - 3f, _player.transform.position.y + 17f, _player.transform.position.z), Time.deltaTime * 1.5f);
+            }
+            else
+            {
+                // Inactive rest point is 25 units behind the player at the same height as the
+                // active one.
+                transform.position = Vector3.Lerp(transform.position, new Vector3(_player.transform.position.x - 25f, _player.transform.position.y + 17f, _player.transform.position.z), Time.deltaTime * 1.5f);
+            }
+        }
+        nEnemy = GameObject.FindGameObjectsWithTag("Enemy");
+        nBox = GameObject.FindGameObjectsWithTag("Box");
+        nBoss = GameObject.FindGameObjectsWithTag("BossObs");
+
+        listEnemy.Clear();
+        foreach (GameObject V in nEnemy)
+        {
+            listEnemy.Add(V);
+        }
+        foreach (GameObject Vb in nBox)
+        {
+            listEnemy.Add(Vb);
+        }
+        if (nBoss.Length != 0)
+        {
+            foreach (GameObject Vb in nBoss)
+            {
+                listEnemy.Add(Vb);
+            }
+        }
+        listEnemyClosest.Clear();
+        foreach (GameObject V1 in listEnemy)
+        {
+            if (V1.transform.position.x > transform.position.x)
+            {
+                // Only objects strictly ahead on x and closer than range on x qualify; range stays
+                // 0 until set, which empties the list.
+                if (V1.transform.position.x - transform.position.x < range)
+                {
+                    listEnemyClosest.Add(V1);
+                }
+            }
+        }
+
+        float enemyClosecDistance = 0f;
+        foreach (GameObject V2 in listEnemyClosest)
+        {
+
+            float distance = Vector3.Distance(V2.transform.position, transform.position);
+            // The first candidate is always accepted; later ones that fail the 10-unit or
+            // ahead-of-player checks clear enemyClosest again.
+            if (enemyClosecDistance == 0f || (distance < enemyClosecDistance && distance > 10f && _player.position.x < V2.transform.position.x))
+            {
+                enemyClosecDistance = distance;
+                enemyClosest = V2;
+            }
+            else
+            {
+                if (distance > 10f)
+                {
+                    if (_player.position.x < V2.transform.position.x) // tim dich co hoanh do lon hon player
+                    {
+                        enemyClosecDistance = distance;
+                        enemyClosest = V2;
+                    }
+                    else
+                        enemyClosest = null;
+                }
+                else
+                {
+                    enemyClosest = null;
+                }
+            }
+        }
+        // With nothing in range both fire flags go false, so rockets stop on the next check by
+        // RocketCreater.
+        if (listEnemyClosest.Count == 0) // khong co muc tieu
+        {
+            isFire = false;
+            RocketCreater.isFire = false;
+        }
+        else
+        {
+            // Flags are set only when a target survived the loop; if the list is not empty but the
+            // target was cleared, the flags keep last frame's values.
+            if (enemyClosest != null)
+            {
+                RocketCreater.isFire = true;
+                isFire = true;
+            }
+        }
+
+    }
+}
