@@ -405,6 +405,7 @@ namespace UnityEngine
         public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused, true); }
 
         public static IEnumerable<GameObject> SceneObjects() { return objects.ToList(); }
+        public static Component[] ComponentsOf(GameObject go) { return go.components.Where(c => !c.destroyed).ToArray(); }
     }
 
     public sealed class Coroutine { }
