@@ -36,7 +36,7 @@ public class ContentUpgrade : MonoBehaviour {
 	public static string[] weaponPoint3Upgrade = { "fire rate +20%", "fire rate +20%", "fire rate +20%", "fire rate +20%", "fire rate +20%", "fire rate +20%", "fire rate +20%", "fire rate +20%", "fire rate +20%", "fire rate +20%" };
 	public static string[] weaponPoint4Upgrade = { "damage +25%", "damage +25%", "damage +25%", "damage +25%", "damage +25%", "damage +25%", "damage +25%", "damage +25%", "damage +25%", "damage +25%" };
 
-	public static string[] priceSupportWeapon1 = { "300", "600", "1200", "2400", "0" };
+	public static string[] priceSupportWeapon1 = { "100", "200", "400", "800", "0" };
 	public static string[] priceSupportWeapon2 = { "500", "800", "1600", "3200", "0" };
 	public static string[] priceSupportWeapon3 = { "800", "1000", "2000", "4000", "0" };
 	public static string[] priceSupportWeapon4 = { "1000", "1500", "3000", "6000", "0" };

@@ -56,6 +56,7 @@ public class FirstTutorialController : MonoBehaviour
 		{
 			indexFirstTut = PlayerPrefs.GetInt("indexFirstTut",1);
 		}
+		PlayerPrefs.SetInt("indexFirstTut", indexFirstTut);
 		if (indexFirstTut == 1) {
 			// Every BoxCollider on an active object is turned off before the step's own collider
 			// is turned on, so the player can touch only the next allowed object.

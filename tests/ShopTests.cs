@@ -238,7 +238,7 @@ public class ShopTests : SceneTest
         Assert.Equal(1, PointController1.health);
         Assert.Equal(1, PointController1.Sung1);
         Assert.Equal(1, ES2.Load<int>("Sung1"));
-        Assert.Equal(600, SaveVariables.coin);
+        Assert.Equal(800, SaveVariables.coin);
 
         SaveVariables.zone = 2;
         PointController1.stomp = 3;

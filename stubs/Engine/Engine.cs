@@ -28,6 +28,8 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
         internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         internal static float time;
+        // Game time is a float sum of frame times: a timer due within this is due.
+        const float Epsilon = 1e-4f;
         internal static int frame;
 
         /// <summary>Every line the engine printed (Debug.Log, sounds, scene changes, errors).</summary>
@@ -158,7 +160,7 @@ namespace UnityEngine
             foreach (var mb in behaviours)
                 if (Runs(mb) && mb.started) Call(mb, "Update", null, false);
             RunTimers();
-            foreach (var d in destroys.Where(d => d.Value <= time).ToList())
+            foreach (var d in destroys.Where(d => d.Value <= time + Epsilon).ToList())
             {
                 destroys.Remove(d);
                 DestroyNow(d.Key);
@@ -225,7 +227,7 @@ namespace UnityEngine
             foreach (var i in invocations.ToList())
             {
                 if (i.owner == null) { invocations.Remove(i); continue; }
-                if (i.due > time || !invocations.Contains(i)) continue;
+                if (i.due > time + Epsilon || !invocations.Contains(i)) continue;
                 if (i.repeat < 0f) invocations.Remove(i);
                 else i.due += i.repeat;
                 Call(i.owner, i.method, null, false);
@@ -233,7 +235,7 @@ namespace UnityEngine
             foreach (var r in routines.ToList())
             {
                 if (r.owner == null || !r.owner.gameObject.activeInHierarchy) routines.Remove(r);
-                else if (frame >= r.frame && time >= r.until) Advance(r);
+                else if (frame >= r.frame && time + Epsilon >= r.until) Advance(r);
             }
         }
 
