@@ -15,7 +15,7 @@ public static class GamePlayScene
         var fx = Effects.Make();
         var hero = Level.Make(false, fx);
         Ground("Ground1", -20f, 200f);
-        Ground("Ground2", 215f, 600f);
+        Ground("Ground2", 240f, 600f);
         for (int i = 0; i < 3; i++) Obj("Coin", null, 30f + 2f * i, 0.5f).Box(1f, 1f, trigger: true).Add<Coin>(c => c.effect = fx.small);
         Obj("Fuel", null, 40f, 0.5f).Box(1f, 1f, trigger: true).Add<Fuel>(f => f.effect = fx.small);
         BreakableBox(Obj("Box", null, 60f, 0f), 2f, 1f);

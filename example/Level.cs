@@ -23,7 +23,7 @@ public static class Level
         skull.Add<EnergyBar>();
         skull.Add<TimeBarController>();
 
-        var camera = Obj("Main Camera", null, 0f, 5f, "MainCamera");
+        var camera = Obj("Camera", null, 0f, 5f, "MainCamera");
         camera.Add<Camera>();
         camera.Add<Rigidbody2D>(r => r.gravityScale = 0f);
         camera.Add<MyCameraMove>(c => c.MapController = map);
@@ -78,7 +78,7 @@ public static class Level
             c.speedTruot = 40f; c.speedRun = 20f; c.speed = 20f;
             c.truot = Off("SlideEffect", hero);
             c.jump = 500f; c.jumpDouble = 400f; c.superFall = 2000f;
-            c.groudCheck = Obj("GroundCheck", hero, 0f, -0.3f).transform;
+            c.groudCheck = Obj("GroundCheck", hero, 0f, -0.1f).transform;
             c.arrSung = Enumerable.Range(1, 10).Select(i => Animated("Sung" + i)).ToArray();
             c.maps = backgrounds;
             c.namCham = Animated("Magnet");
