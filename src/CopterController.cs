@@ -14,7 +14,7 @@ public class CopterController : MonoBehaviour
     GameObject[] nBoss;
     public Transform _player;
     public static bool isFire;
-    public static float range;
+    public static float range = 60;
     public bool isActive = false;
     void Start()
     {
@@ -65,8 +65,7 @@ public class CopterController : MonoBehaviour
         {
             if (V1.transform.position.x > transform.position.x)
             {
-                // Only objects strictly ahead on x and closer than range on x qualify; range stays
-                // 0 until set, which empties the list.
+                // Only objects strictly ahead on x and closer than range on x qualify.
                 if (V1.transform.position.x - transform.position.x < range)
                 {
                     listEnemyClosest.Add(V1);

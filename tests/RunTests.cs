@@ -2,25 +2,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The level ("GamePlay"): jobs G1 to G4, running, health, falling and winning.</summary>
-public class RunTests : SceneTest
+public class RunTests : LevelTest
 {
-    protected GameObject hero;
-    protected CharacterControllerX Hero { get { return hero.GetComponent<CharacterControllerX>(); } }
-    protected HealthPlayer Health { get { return hero.GetComponent<HealthPlayer>(); } }
-    protected Animator Animator { get { return hero.GetComponent<Animator>(); } }
-
-    /// <summary>What the level select saves before it loads a level.</summary>
-    protected void StartLevel(int level = 1, int map = 1)
-    {
-        PlayerPrefs.SetInt("Level", level);
-        PlayerPrefs.SetInt("Map", map);
-        Load("GamePlay");
-        Frame();
-        hero = Obj("Hero");
-    }
-
-    protected void Put(string name, float x, float y) { Obj(name).transform.position = new Vector3(x, y, 0f); }
-
     [Fact]
     public void TheHeroRunsJumpsAndLands()
     {
