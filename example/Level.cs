@@ -38,6 +38,8 @@ public static class Level
         var controls = Obj("Controls").Add<ScreenTouchX>();
         var left = Sprite("BtnLeft", controls.gameObject);
         var right = Sprite("BtnRight", controls.gameObject);
+        left.gameObject.Tappable();
+        right.gameObject.Tappable();
 
         var gameOver = Off("DialogGameOver");
         var saveMe = Off("DialogSaveMe");
@@ -77,7 +79,7 @@ public static class Level
             c.particleKhoi = fx.dust; c.particleLua = fx.fire;
             c.speedTruot = 40f; c.speedRun = 20f; c.speed = 20f;
             c.truot = Off("SlideEffect", hero);
-            c.jump = 500f; c.jumpDouble = 400f; c.superFall = 2000f;
+            c.jump = 600f; c.jumpDouble = 400f; c.superFall = 2000f;
             c.groudCheck = Obj("GroundCheck", hero, 0f, -0.1f).transform;
             c.arrSung = Enumerable.Range(1, 10).Select(i => Animated("Sung" + i)).ToArray();
             c.maps = backgrounds;

@@ -10,15 +10,13 @@ public static class TutorialScene
 {
     public static void Make()
     {
+        // Made first, so that the hero's scripts start after it has set the tutorial mode.
+        var tutorial = Obj("TutorialController").Add<TutorialController>();
         var fx = Effects.Make();
-        var hero = Level.Make(true, fx);
-        var label = Label("TutorialText", null);
-        Obj("TutorialController").Add<TutorialController>(t =>
-        {
-            t.touchX = GameObject.Find("Controls").GetComponent<ScreenTouchX>();
-            t.UItext = label;
-            t.GameOver = GameObject.Find("DialogGameOver");
-        });
+        var hero = Level.Make(true, fx).GetComponent<CharacterControllerX>();
+        tutorial.touchX = hero.touch;
+        tutorial.UItext = Label("TutorialText", null);
+        tutorial.GameOver = hero.dialogGameOver;
         Obj("BlockDemo").Add<BlockDemoCollider>();
 
         GameObject WithPanel(GameObject root, int step)
@@ -52,7 +50,7 @@ public static class TutorialScene
             r.layer = LayerMask.NameToLayer("Ground");
             r.Box(300f, 2f, 150f, -1f);
             Trigger(r, 250f, false).road = r;
-            Obj("panelTut2", r, 280f, 0f).Box(1f, 10f, 0f, 5f, true);
+            Obj("panelTut2", r, 292f, 0f).Box(1f, 10f, 0f, 5f, true);
         });
         var start = GamePlayScene.Ground("StartRoad", -20f, 60f);
         Trigger(start, 58f, true).road = roadPrefab;

@@ -14,7 +14,7 @@ public class RunTests : LevelTest
 
         Hero.Jump();
         Animator.Play("hun-jump1");
-        Assert.Equal(10f, hero.rigidbody2D.velocity.y, 2);
+        Assert.Equal(12f, hero.rigidbody2D.velocity.y, 2);
         Assert.Equal(1, Hero.maxJump);
         Assert.True(Animator.GetBool("SingleJump"));
         Assert.True(QuestController.arrQuest[0]);
