@@ -124,7 +124,7 @@ public static class Host
         var fields = new System.Collections.Generic.List<FieldInfo>();
         for (var t = type; t != typeof(Component) && t != null; t = t.BaseType)
             fields.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                .Where(f => (f.Attributes & FieldAttributes.NotSerialized) == 0));
+                .Where(f => !f.IsDefined(typeof(NonSerializedAttribute), false)));
         return fields.ToArray();
     }
 
