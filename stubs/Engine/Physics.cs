@@ -121,7 +121,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             var boxes = Boxes();
-            foreach (var body in boxes.Select(b => b.Body).Concat(Engine.ActiveObjects().Select(g => g.rigidbody2D)).Where(b => b != null).Distinct().ToList())
+            foreach (var body in Engine.ActiveObjects().Select(g => g.rigidbody2D).Where(b => b != null).ToList())
                 Move(body, dt, boxes);
             var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
             for (int i = 0; i < boxes.Count; i++)
