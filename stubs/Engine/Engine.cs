@@ -84,7 +84,7 @@ namespace UnityEngine
             try { sceneBuilders[name](); }
             finally { building = false; }
             Print("Scene: " + name);
-            foreach (var go in objects.ToList()) AwakeAll(go);
+            foreach (var go in objects.ToList()) AwakeOwn(go);
         }
 
         internal static void RequestLoad(string name)
@@ -121,9 +121,13 @@ namespace UnityEngine
 
         static void AwakeAll(GameObject root)
         {
-            foreach (var t in Hierarchy(root.transform))
-                if (t.gameObject.activeInHierarchy)
-                    foreach (var mb in t.gameObject.components.OfType<MonoBehaviour>().ToList()) Awake(mb);
+            foreach (var t in Hierarchy(root.transform)) AwakeOwn(t.gameObject);
+        }
+
+        static void AwakeOwn(GameObject go)
+        {
+            if (go.activeInHierarchy)
+                foreach (var mb in go.components.OfType<MonoBehaviour>().ToList()) Awake(mb);
         }
 
         static void Awake(MonoBehaviour mb)
