@@ -245,9 +245,9 @@ public class EnemiesHealth : MonoBehaviour
             // outright, since 100000 is far above normal health.
             if (coll.gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("hun-superFall") ||
                  coll.gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("hun-supperFall2") ||
-                 coll.gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("hun-superFall3") ||
+                 coll.gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("hun-supperFall3") ||
                  coll.gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("hun-supperFall4") ||
-                 coll.gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("hun-superFall5"))
+                 coll.gameObject.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("hun-supperFall5"))
             {
                 // Every other player state takes damage and a hurt reaction unless the shield is
                 // active.

@@ -75,7 +75,7 @@ public class ActionTests : LevelTest
         Put("Hero", 78f, 0f);
         Frame();
         Assert.Equal(380f, Health.health);
-        Animator.Play("hun-superFall");
+        Animator.Play("hun-supperFall3");
         Put("Hero", 20f, 0f);
         Frame();
         Put("Hero", 79f, 0f);
