@@ -94,6 +94,7 @@ public static class GamePlayScene
     {
         var boss = Off(name, null, x, y);
         boss.tag = "BossObs";
+        boss.Add<SpriteRenderer>();
         boss.Add<Animator>(a => a.Play(type == 1 ? "Boss1-fly" : type == 2 ? "boss2-bay" : "boss3-idle"));
         boss.Add<BossesHealth>(h =>
         {

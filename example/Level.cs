@@ -24,7 +24,7 @@ public static class Level
         skull.Add<TimeBarController>();
 
         var camera = Obj("Camera", null, 0f, 5f, "MainCamera");
-        camera.Add<Camera>();
+        camera.Add<Camera>(c => { c.orthographicSize = 10f; c.aspect = 16f / 9f; });
         camera.Add<Rigidbody2D>(r => r.gravityScale = 0f);
         camera.Add<MyCameraMove>(c => c.MapController = map);
         Obj("FallTrigger", camera, 0f, -20f, "MainCamera").Box(60f, 4f, trigger: true);

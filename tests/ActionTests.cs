@@ -124,11 +124,13 @@ public class ActionTests : LevelTest
         Frame();
         Assert.Equal(190f, Health.health);
 
-        Obj("Electric").SendMessage("OnBecameVisible");
+        Assert.False(Get<AudioSource>("Electric").isPlaying);
+        Put("Camera", 140f, 5f);
+        Frame();
         Assert.True(Get<AudioSource>("Electric").isPlaying);
-        Assert.Equal("Sounds/GamePlay/cotDien", Get<AudioSource>("Electric").clip.name);
         Run(2f);
         Assert.False(Get<AudioSource>("Electric").isPlaying);
+        Assert.Single(Engine.Lines, "Sound: Sounds/GamePlay/cotDien");
 
         Put("Hero", 160f, 0f);
         Health.health = 400f;

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player loop, for the host that runs the game's scripts outside
-// Unity: named scenes, the frame (Awake, Start, Update, physics, invokes, coroutines, destroys,
-// scene loads), messages by name, Instantiate and the host's input (keys, taps, quit, pause).
-// Not Unity's own code.
+// Unity: named scenes, the frame (Awake, Start, Update, physics, invokes, coroutines, what the
+// camera sees, destroys, scene loads), messages by name, Instantiate and the host's input (keys,
+// taps, quit, pause). Not Unity's own code.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -164,6 +164,7 @@ namespace UnityEngine
             foreach (var mb in behaviours)
                 if (Runs(mb) && mb.started) Call(mb, "Update", null, false);
             RunTimers();
+            See();
             foreach (var d in destroys.Where(d => d.Value <= time + Epsilon).ToList())
             {
                 destroys.Remove(d);
@@ -182,6 +183,19 @@ namespace UnityEngine
         public static void Run(float seconds, float dt = 0.02f)
         {
             for (float t = 0f; t < seconds - 1e-4f; t += dt) Step(dt);
+        }
+
+        /// <summary>A renderer that comes into the main camera's view gets OnBecameVisible, once until it leaves.</summary>
+        static void See()
+        {
+            var camera = Camera.main;
+            foreach (var go in objects.ToList())
+                foreach (var renderer in go.components.OfType<Renderer>().ToList())
+                {
+                    bool seen = camera != null && renderer.enabled && go.activeInHierarchy && camera.Sees(go.transform.position);
+                    if (seen && !renderer.visible) Send(go, "OnBecameVisible", null, false, false);
+                    renderer.visible = seen;
+                }
         }
 
         static List<MonoBehaviour> Behaviours()

@@ -93,10 +93,17 @@ namespace UnityEngine
         public bool loop;
         [NonSerialized] public bool isPlaying;
 
-        public void Play() { isPlaying = true; }
+        public void Play()
+        {
+            isPlaying = true;
+            Heard(clip);
+        }
+
         public void Stop() { isPlaying = false; }
 
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Heard(clip); }
+
+        static void Heard(AudioClip clip)
         {
             Engine.Print("Sound: " + (clip == null ? "(none)" : clip.name));
         }
@@ -132,6 +139,9 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
+        public bool enabled = true;
+        /// <summary>In the main camera's view at the last frame (see Engine.Step).</summary>
+        [NonSerialized] internal bool visible;
         public string sortingLayerName = "Default";
         public int sortingOrder;
     }
@@ -150,8 +160,18 @@ namespace UnityEngine
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
     }
 
+    /// <summary>An orthographic camera: it sees orthographicSize up and down, times aspect sideways.</summary>
     public class Camera : Behaviour
     {
+        public float orthographicSize = 5f;
+        public float aspect = 16f / 9f;
+
+        internal bool Sees(Vector3 point)
+        {
+            var at = transform.position;
+            return Math.Abs(point.x - at.x) <= orthographicSize * aspect && Math.Abs(point.y - at.y) <= orthographicSize;
+        }
+
         public static Camera main
         {
             get { return Engine.ActiveObjects().Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
