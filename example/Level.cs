@@ -11,6 +11,8 @@ public static class Level
 {
     public static GameObject Make(bool tutorial, Effects fx)
     {
+        Obj("PointController1").Add<PointController1>();
+        Obj("SaveVariables").Add<SaveVariables>();
         var complete = Off("DialogComplete");
         Obj("_GameController").Add<GameController>(g => g.dialogComplete = complete);
         Obj("_SupportController").Add<SupportController>();

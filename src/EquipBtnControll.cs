@@ -30,6 +30,8 @@ public class EquipBtnControll : MonoBehaviour {
 
 	void OnClick () {
 		PointController1.isSung = type;
+		PlayerPrefs.SetString ("isSung", type);
+		PlayerPrefs.Save ();
 		upgradeCall ();
 	}
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The player's coins, zone, level and map unlocks. Loaded on wake and written back when the app
-/// quits or pauses, under the keys that the win also writes. currentScene is not saved.
+/// quits or pauses and when the scene that holds it ends, so that they outlive a scene change,
+/// under the keys that the win also writes. currentScene is not saved.
 /// </summary>
 public class SaveVariables : MonoBehaviour {
 	public static int coin;
@@ -27,6 +28,10 @@ public class SaveVariables : MonoBehaviour {
 	}
 
 	void OnApplicationPause () {
+		Write ();
+	}
+
+	void OnDestroy () {
 		Write ();
 	}
 

@@ -399,9 +399,9 @@ public class UpgradeButton : MonoBehaviour {
 			if(int.Parse(Gia.text) < SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
-				point = PlayerPrefs.GetInt("Sung1");
+				point = ES2.Load<int>("Sung1");
 				int number = point+1;
-				PlayerPrefs.SetInt("Sung1", number);
+				ES2.Save<int>(number, "Sung1");
 				PlayerPrefs.Save();
 				PointController1.Sung1 = PointController1.Sung1 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();

@@ -7,8 +7,8 @@ public class PowerUpTests : LevelTest
     [Fact]
     public void PowerUpsStartAndEndOnTime()
     {
-        PointController1.shirt = 1;
-        PointController1.magnet = 2;
+        PlayerPrefs.SetInt("shirt", 1);
+        PlayerPrefs.SetInt("magnet", 2);
         VariableSetting.timeCopter2 = 3;
         StartLevel(4);
         Hero.activeShield();
@@ -60,7 +60,7 @@ public class PowerUpTests : LevelTest
     [InlineData("Sung5", false)]
     public void OnlyTheEighthGunHasTheLaser(string gun, bool laser)
     {
-        PointController1.isSung = gun;
+        PlayerPrefs.SetString("isSung", gun);
         StartLevel(4);
         Assert.True(Obj("Hero/" + gun).activeSelf);
         Assert.Equal(laser, Obj("Hero/LazeBean").activeSelf);

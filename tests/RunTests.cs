@@ -74,7 +74,7 @@ public class RunTests : LevelTest
     [InlineData(2, true, 800f)]
     public void MaxHealthFollowsTheUpgradeOrThePower(int level, bool power, float max)
     {
-        PointController1.health = level;
+        PlayerPrefs.SetInt("health", level);
         PropsStarPlayer.isPowerHealth = power;
         StartLevel();
         Assert.Equal(max, Health.healthMax);

@@ -225,6 +225,23 @@ public class ShopTests : SceneTest
     }
 
     [Fact]
+    public void ProgressCarriesFromTheShopToALevelAndBack()
+    {
+        OpenShop(5000, ("levelMap", 5), ("Level", 4), ("Map", 1));
+        Open("TabButton2", "Sung1");
+        Engine.Tap(Obj("BtnUpgrade"));
+        Open("TabButton2", "Sung2");
+        Engine.Tap(Obj("BtnUpgrade"));
+        Engine.Tap(Obj("BtnEquip"));
+        Engine.Tap(Obj("BtnPlay"));
+        Run(2.7f);
+        Load("Upgrade");
+        Assert.Equal(4403, SaveVariables.coin);
+        Assert.Equal(1, PointController1.Sung1);
+        Assert.Equal("Sung2", PointController1.isSung);
+    }
+
+    [Fact]
     public void ProgressIsKeptAcrossARestart()
     {
         OpenShop(1000);

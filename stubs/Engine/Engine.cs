@@ -321,7 +321,7 @@ namespace UnityEngine
             if (obj == null) return;
             if (obj is Component c)
             {
-                c.destroyed = true;
+                Destroyed(c);
                 c.gameObject.components.Remove(c);
                 return;
             }
@@ -336,8 +336,15 @@ namespace UnityEngine
 
         static void MarkDestroyed(GameObject go)
         {
+            foreach (var component in go.components.ToList()) Destroyed(component);
             go.destroyed = true;
-            foreach (var component in go.components) component.destroyed = true;
+        }
+
+        // As in Unity, a script that has woken gets OnDestroy as it goes.
+        static void Destroyed(Component component)
+        {
+            if (component is MonoBehaviour mb && mb.awoken && !mb.destroyed) Call(mb, "OnDestroy", null, false);
+            component.destroyed = true;
         }
 
         internal static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
