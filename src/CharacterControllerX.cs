@@ -816,13 +816,13 @@ public class CharacterControllerX : MonoBehaviour {
             rightControl.spriteName = "btnJump";
             touch.wakeup = true;
             rigid.velocity = Vector2.zero;
-			// && binds tighter than ||. So the childBox name check applies only to hun-superFall.
-			// The higher stomp states break whatever Ground or Box object they land on.
-			if ((collision.gameObject.name.StartsWith ("childBox") && gameObject.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("hun-superFall")) ||
+			// Every stomp state breaks a box (childBox) that it lands on; plain ground has no box
+			// to break.
+			if (collision.gameObject.name.StartsWith ("childBox") && (gameObject.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("hun-superFall") ||
 				gameObject.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("hun-supperFall2") ||
 				gameObject.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("hun-supperFall3") ||
 				gameObject.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("hun-supperFall4") ||
-				gameObject.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("hun-supperFall5")) {
+				gameObject.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("hun-supperFall5"))) {
                 if (TutorialController.isTutorial)
                 {
                     // Assumes the box keeps a BoxController on its first child. 1000 damage is

@@ -65,6 +65,10 @@ public class RunTests : LevelTest
         Hero.SupperFall();
         Assert.True(Animator.GetBool("SupperFall3"));
         Assert.Equal(vy - 60f, hero.rigidbody2D.velocity.y, 2);
+        // A higher stomp lands on plain ground, which has no box to break.
+        Animator.Play("hun-supperFall3");
+        Run(1f);
+        Assert.Equal(0f, hero.transform.position.y, 1);
     }
 
     [Theory]
