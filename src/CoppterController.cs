@@ -113,32 +113,16 @@ public class CoppterController : MonoBehaviour
         foreach (GameObject V2 in listEnemyClosest)
         {         
             float distance = Vector3.Distance(V2.transform.position, transform.position);
-            // The first candidate is always taken when no distance is stored yet, even if it is
-            // within 10 units or behind the player.
-            if (enemyClosecDistance == 0f ||( distance < enemyClosecDistance && distance > 10f && _player.position.x < V2.transform.position.x))
+            // The nearest candidate more than 10 units away and ahead of the player is the
+            // target; while none such is found, there is none.
+            if ((enemyClosecDistance == 0f || distance < enemyClosecDistance) && distance > 10f && _player.position.x < V2.transform.position.x) // tim dich co hoanh do lon hon player
             {
                 enemyClosecDistance = distance;
                 enemyClosest = V2;
             }
-            else
+            else if (enemyClosecDistance == 0f)
             {
-                // A later candidate farther than 10 units and ahead of the player replaces the
-                // target even when it is farther than the stored one, so the result depends on
-                // scene order.
-                if (distance > 10f)
-                {
-                    if (_player.position.x < V2.transform.position.x) // tim dich co hoanh do lon hon player
-                    {
-                        enemyClosecDistance = distance;
-                        enemyClosest = V2;
-                    }
-                    else
-                        enemyClosest = null;
-                }
-                else
-                {
-                    enemyClosest = null;
-                }
+                enemyClosest = null;
             }
         }
         if (listEnemyClosest.Count == 0) // khong co muc tieu

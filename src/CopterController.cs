@@ -78,29 +78,16 @@ public class CopterController : MonoBehaviour
         {
 
             float distance = Vector3.Distance(V2.transform.position, transform.position);
-            // The first candidate is always accepted; later ones that fail the 10-unit or
-            // ahead-of-player checks clear enemyClosest again.
-            if (enemyClosecDistance == 0f || (distance < enemyClosecDistance && distance > 10f && _player.position.x < V2.transform.position.x))
+            // The nearest candidate more than 10 units away and ahead of the player is the
+            // target; while none such is found, there is none, as there is without a player.
+            if ((enemyClosecDistance == 0f || distance < enemyClosecDistance) && distance > 10f && _player != null && _player.position.x < V2.transform.position.x) // tim dich co hoanh do lon hon player
             {
                 enemyClosecDistance = distance;
                 enemyClosest = V2;
             }
-            else
+            else if (enemyClosecDistance == 0f)
             {
-                if (distance > 10f)
-                {
-                    if (_player.position.x < V2.transform.position.x) // tim dich co hoanh do lon hon player
-                    {
-                        enemyClosecDistance = distance;
-                        enemyClosest = V2;
-                    }
-                    else
-                        enemyClosest = null;
-                }
-                else
-                {
-                    enemyClosest = null;
-                }
+                enemyClosest = null;
             }
         }
         // With nothing in range both fire flags go false, so rockets stop on the next check by

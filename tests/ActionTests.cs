@@ -268,6 +268,14 @@ public class ActionTests : LevelTest
         Run(1f);
         Assert.False(Get<CoppterController>("Copter1").isActive);
         Assert.InRange(Count("CopterRocket(Clone)"), fired, fired + 1);
+
+        // The box, later in scene order, is behind the hero: the nearest target ahead stays.
+        Put("Copter1", 30f, 14f);
+        Put("Copter2", 30f, 17f);
+        Put("Hero", 70f, 0f);
+        Frame();
+        Assert.Equal(Obj("Enemy1"), CopterController.enemyClosest);
+        Assert.Equal(Obj("Enemy1"), CoppterController.enemyClosest);
     }
 
     [Fact]
