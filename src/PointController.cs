@@ -16,12 +16,12 @@ public class PointController : MonoBehaviour {
 	private int maxIndexSung;
 	private int maxIndexSupport;
 	/// <summary>
-	/// Flags are per component instance, so counts below only include entries this instance has
-	/// itself seen, and once set they are never cleared.
+	/// Flags are shared by every entry, each entry setting its own, so the counts below include
+	/// all entries seen; once set they are never cleared.
 	/// </summary>
-	private bool[] maxpoint = new bool[9];
-	private bool[] maxSung = new bool[10];
-	private bool[] maxSupport = new bool[8];
+	private static bool[] maxpoint = new bool[9];
+	private static bool[] maxSung = new bool[10];
+	private static bool[] maxSupport = new bool[8];
 	public GameObject btnUpgrade;
 	public GameObject btnUpgradeWeapons;
 	public bool isDialog;

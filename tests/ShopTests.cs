@@ -77,7 +77,7 @@ public class ShopTests : SceneTest
     [Fact]
     public void AnEntryShowsItsLevelPriceAndText()
     {
-        OpenShop(0, ("health", 5), ("magnet", 2));
+        OpenShop(0, ("health", 5), ("magnet", 2), ("damage", 5), ("weapons", 5));
         Open("TabButton1", "magnet");
         Assert.Equal(ContentUpgrade.upgradeCharMagnet, Get<UILabel>("DialogChar/Content").text);
         Assert.Equal(ContentUpgrade.priceCharMagnet[2], Get<UILabel>("BtnUpgrade/Price").text);
@@ -89,6 +89,8 @@ public class ShopTests : SceneTest
         Open("TabButton1", "health");
         Assert.False(Obj("BtnUpgrade").activeSelf);
         Assert.True(QuestController.arrQuest[34]);
+        // Three stats at the maximum, each shown by its own entry, are quest 36.
+        Assert.True(QuestController.arrQuest[35]);
         Open("TabButton1", "crates");
         Assert.True(Obj("BtnBuy").activeSelf);
         Assert.True(Obj("BtnUpgrade").activeSelf);
