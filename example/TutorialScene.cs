@@ -33,7 +33,8 @@ public static class TutorialScene
         {
             p.transform.position = new Vector3(0f, -1f, 0f);
             WithPanel(p, 6).Add<CoinTut>();
-            for (int i = 0; i < 5; i++) Obj("Coin", p, 2f * i, 0.5f).Box(1f, 1f, trigger: true).Add<Coin>(c => c.effect = fx.small);
+            // In the arc of the jump that the panel asks for.
+            for (int i = 0; i < 5; i++) Obj("Coin", p, 2f * i, 7f).Box(1f, 1f, trigger: true).Add<Coin>(c => c.effect = fx.small);
         });
 
         InsMapTutorial Trigger(GameObject road, float x, bool isStart)

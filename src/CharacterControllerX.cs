@@ -107,7 +107,7 @@ public class CharacterControllerX : MonoBehaviour {
         // after other code has moved the buttons.
         posLeft = leftControl.gameObject.transform.position;
         posRight = rightControl.gameObject.transform.position;
-        GameObject.Find("_SupportController").GetComponent<SupportController>().mangetActive = true;
+        GameObject.Find("_SupportController").GetComponent<SupportController>().mangetActive = PropsStarPlayer.isPowerMagnet;
 
         isWin = false;
     }

@@ -37,6 +37,7 @@ public class ActionTests : LevelTest
     public void TheMagnetPullsCoinsInRangeExceptOnLevelTwo()
     {
         VariableSetting.rangeNamCham = 20f;
+        PropsStarPlayer.isPowerMagnet = true;
         StartLevel(4);
         Put("Coin", -10f, 15f);
         Run(0.3f);

@@ -11,6 +11,7 @@ public class PowerUpTests : LevelTest
         PlayerPrefs.SetInt("magnet", 2);
         VariableSetting.timeCopter2 = 3;
         StartLevel(4);
+        Assert.False(Get<SupportController>("_SupportController").mangetActive);
         Hero.activeShield();
         Hero.activeMagnet();
         Hero.activeDoubleDamage();
