@@ -296,8 +296,8 @@ public class CharacterControllerX : MonoBehaviour {
                 GameObject.Find("Skull").GetComponent<TimeBarController>().isPause = true;
             }
 
-            // isCameraback makes this block run once per death. hoiSinh does not clear it, so a
-            // second death skips the block.
+            // isCameraback makes this block run once per death. hoiSinh clears it for the next
+            // death.
             if (!isCameraback) {
                 // The camera isn't back yet 
                 isCameraback = true;
@@ -1152,6 +1152,7 @@ public class CharacterControllerX : MonoBehaviour {
 
 		animator.SetBool ("Dealth", false);
 		isDealth = false;
+		isCameraback = false;
 		Fall = false;
 		// Clearing isOne lets the next death open the dialog again.
 		isOne = false;

@@ -102,6 +102,14 @@ public class RunTests : LevelTest
         Assert.True(Animator.GetBool("Dealth"));
         Assert.True(Obj("Hero/Sung1").GetComponent<Animator>().GetBool("Dealth"));
         Assert.Single(Engine.Lines.FindAll(l => l == "Sound: Sounds/GamePlay/Player/nguoichet"));
+
+        // Revived, the hero dies again: his collider moves off his body once more.
+        Hero.hoiSinh();
+        Assert.Equal(new Vector2(1.22f, 1.25f), hero.GetComponent<BoxCollider2D>().center);
+        Health.health = 0.5f;
+        Frame();
+        Frame();
+        Assert.Equal(new Vector2(-10f, 2f), hero.GetComponent<BoxCollider2D>().center);
     }
 
     [Fact]
