@@ -28,7 +28,7 @@ public class Coin : MonoBehaviour
     private void Update()
     {
         // In level 2, a coin more than 15 units behind the player on x ends the game.
-        if (transform.position.x < Player.transform.position.x - 15f && this.level == 2)
+        if (Player != null && transform.position.x < Player.transform.position.x - 15f && this.level == 2)
         {
             Player.GetComponent<CharacterControllerX>().GameOver();
         }

@@ -37,12 +37,21 @@ public class ActionTests : LevelTest
     public void TheMagnetPullsCoinsInRangeExceptOnLevelTwo()
     {
         VariableSetting.rangeNamCham = 20f;
+        VariableSetting.goldE1 = new[] { 1, 2 };
         PropsStarPlayer.isPowerMagnet = true;
         StartLevel(4);
         Put("Coin", -10f, 15f);
         Run(0.3f);
         Assert.Equal(1, PropsStarPlayer.coin);
         Assert.Equal(2, Count("Coin"));
+        // Loot dropped while the hero is away finds him when he is back.
+        Put("Hero", 70f, 0f);
+        hero.SetActive(false);
+        Get<EnemiesHealth>("Enemy1").health = 0f;
+        Run(0.1f);
+        hero.SetActive(true);
+        Run(0.2f);
+        Assert.Equal(2, PropsStarPlayer.coin);
 
         StartLevel(2);
         Put("Coin", 10f, 10f);
