@@ -61,10 +61,9 @@ public class BossController : MonoBehaviour
         else
         {
             gameObject.GetComponent<Animator>().SetBool("Run", true);
-            // The x components are summed and normalized, which gives a unit vector of +1 or -1 on
-            // x, so the target sits distanceAttack units to one side of the player, chosen by the
-            // sign of the sum.
-            Vector3 posAttack = ((new Vector3(transform.position.x, 0, 0) + new Vector3(player.transform.position.x, 0, 0)).normalized * distanceAttack) + player.transform.position;
+            // The x offset from the player is normalized, which gives a unit vector of +1 or -1 on
+            // x, so the target sits distanceAttack units from the player on the boss's own side.
+            Vector3 posAttack = ((new Vector3(transform.position.x, 0, 0) - new Vector3(player.transform.position.x, 0, 0)).normalized * distanceAttack) + player.transform.position;
             transform.position = Vector3.Lerp(transform.position, new Vector3(posAttack.x, transform.position.y, transform.position.z), Time.deltaTime * 2);
             // isAttackEnd lets the Attack trigger fire only once per attack cycle, however long
             // the boss stays in melee range.

@@ -146,7 +146,7 @@ public class EnemiesHealth : MonoBehaviour
                 }
                 else
                 {
-                    health = VariableSetting.healthE6 * 2;
+                    health = VariableSetting.healthE6 * 4;
                     damage = VariableSetting.damageE6 * 1;
                 }
                 break;
