@@ -141,9 +141,8 @@ public class UpgradeButton : MonoBehaviour {
 		
 		switch(type){
 		case "health":
-			// The check is strict, so the price must be lower than the coins held. With 100 coins
-			// and a price of 100 the purchase is refused and the low-money message shows.
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			// The purchase goes through when the coins held cover the price.
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				// The price text is parsed a second time here. It is assumed to be unchanged since
 				// the check above.
@@ -185,7 +184,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "crates":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				
@@ -211,7 +210,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "magnet":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				
@@ -237,7 +236,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "damage":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 
@@ -263,7 +262,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "weapons":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 
@@ -289,7 +288,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "pant":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 
@@ -315,7 +314,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "shirt":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 
@@ -341,7 +340,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "support":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 
@@ -367,7 +366,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "stomp":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 
@@ -396,7 +395,7 @@ public class UpgradeButton : MonoBehaviour {
 		// Sung cases skip quest 7 and the tutorial step. Sung1 also skips quest 10, which only
 		// Sung2 to Sung10 complete.
 		case "Sung1":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = ES2.Load<int>("Sung1");
@@ -414,7 +413,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "Sung2":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung2");
@@ -441,7 +440,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "Sung3":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung3");
@@ -465,7 +464,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "Sung4":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung4");
@@ -489,7 +488,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "Sung5":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung5");
@@ -513,7 +512,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "Sung6":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung6");
@@ -537,7 +536,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "Sung7":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung7");
@@ -561,7 +560,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "Sung8":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung8");
@@ -585,7 +584,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "Sung9":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung9");
@@ -609,7 +608,7 @@ public class UpgradeButton : MonoBehaviour {
 			}
 			break;
 		case "Sung10":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung10");
@@ -634,7 +633,7 @@ public class UpgradeButton : MonoBehaviour {
 			break;
 		// From here on, items follow the same flow with no quest or tutorial hooks.
 		case "Medical":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Medical");
@@ -653,7 +652,7 @@ public class UpgradeButton : MonoBehaviour {
 			break;
 		
 		case "Nuclear":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Nuclear");
@@ -672,7 +671,7 @@ public class UpgradeButton : MonoBehaviour {
 			break;
 		
 		case "Helicopter":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Helicopter");
@@ -691,7 +690,7 @@ public class UpgradeButton : MonoBehaviour {
 			break;
 		
 		case "Magnet":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Magnet");
@@ -710,7 +709,7 @@ public class UpgradeButton : MonoBehaviour {
 			break;
 		
 		case "Booster":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Booster");
@@ -729,7 +728,7 @@ public class UpgradeButton : MonoBehaviour {
 			break;
 		
 		case "Canon":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Canon");
@@ -748,7 +747,7 @@ public class UpgradeButton : MonoBehaviour {
 			break;
 		
 		case "Shield":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Shield");
@@ -767,7 +766,7 @@ public class UpgradeButton : MonoBehaviour {
 			break;
 		
 		case "AirPlane":
-			if(int.Parse(Gia.text) < SaveVariables.coin)
+			if(int.Parse(Gia.text) <= SaveVariables.coin)
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("AirPlane");

@@ -40,13 +40,13 @@ public class ShopTests : SceneTest
     }
 
     [Fact]
-    public void APriceEqualToTheCoinsIsRefused()
+    public void APriceAboveTheCoinsIsRefused()
     {
-        OpenShop(100);
+        OpenShop(99);
         Open("TabButton1", "health");
         Engine.Tap(Obj("BtnUpgrade"));
         Assert.True(Printed("Message: Out of money - Do you want to more money?"));
-        Assert.Equal(100, SaveVariables.coin);
+        Assert.Equal(99, SaveVariables.coin);
         Assert.Equal(0, PointController1.health);
         Assert.Equal(0, PlayerPrefs.GetInt("health"));
     }
