@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The level ("GamePlay"): jobs G5 to G9, pickups, enemies, traps and shots, bosses, copters.</summary>
+/// <summary>The level ("GamePlay"): pickups, enemies, traps and shots, bosses, copters.</summary>
 public class ActionTests : LevelTest
 {
     GameObject Shot(float x, float y)

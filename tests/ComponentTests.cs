@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The small components: job C1.</summary>
+/// <summary>The small components: sorting layers, the demo colliders, timed removal.</summary>
 public class ComponentTests : LevelTest
 {
     [Fact]

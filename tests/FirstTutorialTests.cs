@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The first tutorial in the shop: job S9.</summary>
+/// <summary>The first tutorial in the shop.</summary>
 public class FirstTutorialTests : SceneTest
 {
     /// <summary>What the NPC's own buttons do in the scene: go on to a step.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The hero's power-ups in the level: job G10.</summary>
+/// <summary>The hero's power-ups in the level.</summary>
 public class PowerUpTests : LevelTest
 {
     [Fact]

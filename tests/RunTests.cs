@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The level ("GamePlay"): jobs G1 to G4, running, health, falling and winning.</summary>
+/// <summary>The level ("GamePlay"): running, health, falling and winning.</summary>
 public class RunTests : LevelTest
 {
     [Fact]

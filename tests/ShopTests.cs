@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The shop ("Upgrade"): jobs S1 to S8.</summary>
+/// <summary>The shop ("Upgrade"): buying, entries, the dialog, equipping, locks, tabs, leaving, saving.</summary>
 public class ShopTests : SceneTest
 {
     /// <summary>A returning player (the first tutorial done) with coins and saved prefs.</summary>

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The in-game tutorial ("Tutorial"): job T1.</summary>
+/// <summary>The in-game tutorial ("Tutorial").</summary>
 public class TutorialTests : LevelTest
 {
     void StartTutorial()
