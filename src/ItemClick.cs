@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Vectrosity;
 using Facebook.MiniJSON;
@@ -10,7 +9,6 @@ using Facebook.MiniJSON;
 /// </summary>
 public class ItemClick : MonoBehaviour {
 
-	static Dictionary<string,int> abo;
 	public string type;
 	public GameObject dialog;
 

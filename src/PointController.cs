@@ -1,6 +1,5 @@
 using UnityEngine;
 using Vectrosity;
-using System.Collections.Generic;
 using Facebook.MiniJSON;
 
 /// <summary>
@@ -30,7 +29,6 @@ public class PointController : MonoBehaviour {
 	public bool isPoint;
 	public UILabel priceTxt;
 	public GameObject btnBuy;
-	static Dictionary<string,int> abp;
 	void Start () 
 	{
 		maxIndex = 0;

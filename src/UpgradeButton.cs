@@ -1,6 +1,5 @@
 using UnityEngine;
 using MadLevelManager;
-using System.Collections.Generic;
 
 /// <summary>
 /// Shop button for one stat, item or weapon, chosen by the string in type. Each case keys
@@ -24,8 +23,6 @@ public class UpgradeButton : MonoBehaviour {
 	/// hold a plain integer; any other text throws and nothing is charged or saved.
 	/// </summary>
 	public UILabel Gia;
-	private static Dictionary<string, int> abm;
-	private static Dictionary<string, int> abn;
 	
 	void Start () {
 		// Cached once here because Update writes spriteName every frame; the button object needs a
