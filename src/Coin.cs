@@ -59,16 +59,16 @@ public class Coin : MonoBehaviour
                                 SaveVariables.coin += 2;
                                 PropsStarPlayer.coin += 2;
                                 PropsStarPlayer.coinMission46 += 2;
-                                Instantiate(this.effect, base.gameObject.transform.position, this.effect.transform.rotation);
-                                Destroy(base.gameObject);
+                                Instantiate(this.effect, gameObject.transform.position, this.effect.transform.rotation);
+                                Destroy(gameObject);
                             }
                             else
                             {
                                 SaveVariables.coin++;
                                 PropsStarPlayer.coin++;
                                 PropsStarPlayer.coinMission46++;
-                                Instantiate(this.effect, base.gameObject.transform.position, this.effect.transform.rotation);
-                                Destroy(base.gameObject);
+                                Instantiate(this.effect, gameObject.transform.position, this.effect.transform.rotation);
+                                Destroy(gameObject);
                             }
                         }
                     }
@@ -91,16 +91,16 @@ public class Coin : MonoBehaviour
                 SaveVariables.coin += 2;
                 PropsStarPlayer.coin += 2;
                 PropsStarPlayer.coinMission46 += 2;
-                Instantiate(this.effect, base.gameObject.transform.position, this.effect.transform.rotation);
-                Destroy(base.gameObject);
+                Instantiate(this.effect, gameObject.transform.position, this.effect.transform.rotation);
+                Destroy(gameObject);
             }
             else
             {
                 SaveVariables.coin++;
                 PropsStarPlayer.coin++;
                 PropsStarPlayer.coinMission46++;
-                Instantiate(this.effect, base.gameObject.transform.position, this.effect.transform.rotation);
-                Destroy(base.gameObject);
+                Instantiate(this.effect, gameObject.transform.position, this.effect.transform.rotation);
+                Destroy(gameObject);
             }
         }
     }

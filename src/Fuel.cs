@@ -33,8 +33,8 @@ public class Fuel : MonoBehaviour
                 // Collected within 5 units, as coins are.
                 if (num < 5f)
                 {
-                    Instantiate(this.effect, base.gameObject.transform.position, this.effect.transform.rotation);
-                    Destroy(base.gameObject);
+                    Instantiate(this.effect, gameObject.transform.position, this.effect.transform.rotation);
+                    Destroy(gameObject);
                 }
             }
         }
@@ -44,8 +44,8 @@ public class Fuel : MonoBehaviour
     {
         if (collider.tag == "Player" || collider.tag == "CoinCollision")
         {
-            Instantiate(this.effect, base.gameObject.transform.position, this.effect.transform.rotation);
-            Destroy(base.gameObject);
+            Instantiate(this.effect, gameObject.transform.position, this.effect.transform.rotation);
+            Destroy(gameObject);
         }
     }
 

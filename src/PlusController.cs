@@ -20,12 +20,12 @@ public class PlusController : MonoBehaviour
     /// </summary>
     public void GoldClick()
     {
-        base.Invoke("LoadGoldClick", 0.5f);
+        Invoke("LoadGoldClick", 0.5f);
     }
 
     public void GemClick()
     {
-        base.Invoke("LoadGemClick", 0.5f);
+        Invoke("LoadGemClick", 0.5f);
     }
 
     public void FuelClick()
@@ -39,7 +39,7 @@ public class PlusController : MonoBehaviour
 
     public void BackMenu()
     {
-        base.Invoke("LoadBackMenu", 0.5f);
+        Invoke("LoadBackMenu", 0.5f);
     }
 
     private void LoadGoldClick()

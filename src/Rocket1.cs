@@ -7,7 +7,7 @@ public class Rocket1 : MonoBehaviour
     private void Start()
     {
         // Removes itself after 3 seconds if it hits nothing.
-        Destroy(base.gameObject, 3f);
+        Destroy(gameObject, 3f);
     }
 
     private void Update()
@@ -18,7 +18,7 @@ public class Rocket1 : MonoBehaviour
     {
         if (collider.tag == "Ground")
         {
-            Destroy(base.gameObject);
+            Destroy(gameObject);
         }
         // Damage is reduced by shirtDamage, and an active shield blocks it. For example, 20 damage
         // with shirtDamage 5 takes 15 health.
@@ -26,11 +26,11 @@ public class Rocket1 : MonoBehaviour
         {
             GameObject.FindGameObjectWithTag("Player").GetComponent<HealthPlayer>().health -= this._damage - VariableSetting.shirtDamage;
             GameObject.FindGameObjectWithTag("Player").GetComponent<HealthPlayer>().Hurt();
-            Destroy(base.gameObject);
+            Destroy(gameObject);
         }
         if (collider.tag == "Shield")
         {
-            Destroy(base.gameObject);
+            Destroy(gameObject);
         }
     }
 

@@ -22,7 +22,7 @@ public class UpButtonGUI : MonoBehaviour
     private void OnClick()
     {
         // The scene change waits 0.5 s. The string must match the LoadSceneLocal method name.
-        base.Invoke("LoadSceneLocal", 0.5f);
+        Invoke("LoadSceneLocal", 0.5f);
     }
 
     private void LoadSceneLocal()
