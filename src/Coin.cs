@@ -40,17 +40,17 @@ public class Coin : MonoBehaviour
             {
                 if (Player != null)
                 {
-                    float num = Vector3.Distance(transform.position, Player.transform.position);
-                    if (num < VariableSetting.rangeNamCham)
+                    float distance = Vector3.Distance(transform.position, Player.transform.position);
+                    if (distance < VariableSetting.rangeNamCham)
                     {
                         this._active = true;
                         // Each frame the coin moves a fraction speed*2*deltaTime of the remaining
                         // gap. With speed 4 at 60 fps, that is 8/60, about 13% per frame, so the
                         // pull speed depends on frame rate.
-                        transform.position = Vector3.Lerp(transform.position, Player.transform.position, (float)(this.speed * 2) * Time.deltaTime);
+                        transform.position = Vector3.Lerp(transform.position, Player.transform.position, this.speed * 2 * Time.deltaTime);
                         // The coin is collected within 5 units, before its collider reaches the
                         // player.
-                        if (num < 5f)
+                        if (distance < 5f)
                         {
                             // A power coin adds 2 to each counter instead of 1. Keep this payout
                             // the same as the one in OnTriggerEnter2D.

@@ -25,13 +25,13 @@ public class Fuel : MonoBehaviour
         // _active latches in range, so the pull continues after the magnet ends.
         if (GameObject.Find("_SupportController").GetComponent<SupportController>().mangetActive || this._active)
         {
-            float num = Vector3.Distance(transform.position, Player.transform.position);
-            if (num < VariableSetting.rangeNamCham)
+            float distance = Vector3.Distance(transform.position, Player.transform.position);
+            if (distance < VariableSetting.rangeNamCham)
             {
                 this._active = true;
-                transform.position = Vector3.Lerp(transform.position, Player.transform.position, (float)(this.speed * 2) * Time.deltaTime);
+                transform.position = Vector3.Lerp(transform.position, Player.transform.position, this.speed * 2 * Time.deltaTime);
                 // Collected within 5 units, as coins are.
-                if (num < 5f)
+                if (distance < 5f)
                 {
                     Instantiate(this.effect, gameObject.transform.position, this.effect.transform.rotation);
                     Destroy(gameObject);
