@@ -66,11 +66,11 @@ public class Boss2Controller : MonoBehaviour
 				// Subtracting 90 degrees turns the angle so the bullet's local up axis points
 				// along the aim, since the sprite faces up.
 				float rotZ = Mathf.Atan2 (pos.y, pos.x) * Mathf.Rad2Deg - 90;
-				GameObject gameobText = (GameObject)Instantiate (bullet, _dauSung.position, Quaternion.AngleAxis (rotZ, Vector3.forward));
+				GameObject bulletIns = (GameObject)Instantiate (bullet, _dauSung.position, Quaternion.AngleAxis (rotZ, Vector3.forward));
 				// Local up rotated by rotZ gives the aim direction in x and y; the z of 1 has no
 				// effect on a 2D body.
 				Vector3 heading = Quaternion.AngleAxis (rotZ, Vector3.forward) * new Vector3 (0, 1, 1);
-				gameobText.rigidbody2D.AddForce (heading * speedBullet);
+				bulletIns.rigidbody2D.AddForce (heading * speedBullet);
 		}
 		public void FireBulletTay ()
 		{	
@@ -79,12 +79,12 @@ public class Boss2Controller : MonoBehaviour
 				Vector3 pos2 = new Vector3 (_player.transform.position.x + 10, _player.transform.position.y, _player.transform.position.z) - posFireTay2.position;
 				float rotZ = Mathf.Atan2 (pos.y, pos.x) * Mathf.Rad2Deg - 90;
 				float rotZ2 = Mathf.Atan2 (pos2.y, pos2.x) * Mathf.Rad2Deg - 90;
-				GameObject gameobText = (GameObject)Instantiate (bulletTay, posFireTay1.position, Quaternion.AngleAxis (rotZ, Vector3.forward));
-				GameObject gameobText2 = (GameObject)Instantiate (bulletTay2, posFireTay2.position, Quaternion.AngleAxis (rotZ2, Vector3.forward));
+				GameObject bulletIns = (GameObject)Instantiate (bulletTay, posFireTay1.position, Quaternion.AngleAxis (rotZ, Vector3.forward));
+				GameObject bulletIns2 = (GameObject)Instantiate (bulletTay2, posFireTay2.position, Quaternion.AngleAxis (rotZ2, Vector3.forward));
 				Vector3 heading = Quaternion.AngleAxis (rotZ, Vector3.forward) * new Vector3 (0, 1, 1);
 				Vector3 heading2 = Quaternion.AngleAxis (rotZ2, Vector3.forward) * new Vector3 (0, 1, 1);
 				// Arm bullets receive half of speedBulletTay as force.
-				gameobText.rigidbody2D.AddForce (heading * speedBulletTay*0.5f);
-				gameobText2.rigidbody2D.AddForce (heading2 * speedBulletTay*0.5f);
+				bulletIns.rigidbody2D.AddForce (heading * speedBulletTay*0.5f);
+				bulletIns2.rigidbody2D.AddForce (heading2 * speedBulletTay*0.5f);
 		}
 }

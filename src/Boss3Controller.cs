@@ -65,8 +65,8 @@ public class Boss3Controller : MonoBehaviour
             AudioSource.PlayClipAtPoint(Resources.Load("Sounds/GamePlay/Monters/boss3Ban") as AudioClip, gameObject.transform.position);
             Vector3 pos = new Vector3(_player.transform.position.x + 10, _player.transform.position.y, _player.transform.position.z) - _dauSung.position;
             float rotZ = Mathf.Atan2(pos.y, pos.x) * Mathf.Rad2Deg - 90;
-            GameObject gameobText = (GameObject)Instantiate(bullet, _dauSung.position, Quaternion.AngleAxis(rotZ, Vector3.forward));
+            GameObject bulletIns = (GameObject)Instantiate(bullet, _dauSung.position, Quaternion.AngleAxis(rotZ, Vector3.forward));
             Vector3 heading = Quaternion.AngleAxis(rotZ, Vector3.forward) * new Vector3(0, 1, 1);
-            gameobText.rigidbody2D.AddForce(heading * speedBullet);
+            bulletIns.rigidbody2D.AddForce(heading * speedBullet);
         }
 }

@@ -92,13 +92,13 @@ public class BossController : MonoBehaviour
     public void FireLaze()
     {
         AudioSource.PlayClipAtPoint(Resources.Load("Sounds/GamePlay/Monters/boss1Ban") as AudioClip, gameObject.transform.position);
-        Vector3 YourVector = player.transform.position - dausung.position;
-        var rot = (Mathf.Atan2(YourVector.y, YourVector.x) * Mathf.Rad2Deg) - 90;
-        GameObject rightMissile = (GameObject)Instantiate(rocketLaze, dausung.position, Quaternion.AngleAxis(rot, Vector3.forward));
+        Vector3 direction = player.transform.position - dausung.position;
+        var rot = (Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg) - 90;
+        GameObject missile = (GameObject)Instantiate(rocketLaze, dausung.position, Quaternion.AngleAxis(rot, Vector3.forward));
         // The force direction is (0,1,1) rotated by the same angle, so its x and y follow the aim;
         // a 2D body takes only the x and y parts.
-        Vector3 missileVelocity = Quaternion.AngleAxis(rot, Vector3.forward) * new Vector3(0, 1, 1);
-        rightMissile.rigidbody2D.AddForce(missileVelocity * SpeedDan);
+        Vector3 heading = Quaternion.AngleAxis(rot, Vector3.forward) * new Vector3(0, 1, 1);
+        missile.rigidbody2D.AddForce(heading * SpeedDan);
     }
     void Attack()
     {
@@ -122,7 +122,6 @@ public class BossController : MonoBehaviour
     }
     public float myDistance()
     {
-        float dist = Vector3.Distance(player.transform.position, transform.position);
-        return dist;
+        return Vector3.Distance(player.transform.position, transform.position);
     }
 }
