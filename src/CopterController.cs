@@ -45,47 +45,47 @@ public class CopterController : MonoBehaviour
         nBoss = GameObject.FindGameObjectsWithTag("BossObs");
 
         listEnemy.Clear();
-        foreach (GameObject V in nEnemy)
+        foreach (GameObject enemy in nEnemy)
         {
-            listEnemy.Add(V);
+            listEnemy.Add(enemy);
         }
-        foreach (GameObject Vb in nBox)
+        foreach (GameObject box in nBox)
         {
-            listEnemy.Add(Vb);
+            listEnemy.Add(box);
         }
         if (nBoss.Length != 0)
         {
-            foreach (GameObject Vb in nBoss)
+            foreach (GameObject boss in nBoss)
             {
-                listEnemy.Add(Vb);
+                listEnemy.Add(boss);
             }
         }
         listEnemyClosest.Clear();
-        foreach (GameObject V1 in listEnemy)
+        foreach (GameObject target in listEnemy)
         {
-            if (V1.transform.position.x > transform.position.x)
+            if (target.transform.position.x > transform.position.x)
             {
                 // Only objects strictly ahead on x and closer than range on x qualify.
-                if (V1.transform.position.x - transform.position.x < range)
+                if (target.transform.position.x - transform.position.x < range)
                 {
-                    listEnemyClosest.Add(V1);
+                    listEnemyClosest.Add(target);
                 }
             }
         }
 
-        float enemyClosecDistance = 0f;
-        foreach (GameObject V2 in listEnemyClosest)
+        float enemyClosestDistance = 0f;
+        foreach (GameObject candidate in listEnemyClosest)
         {
 
-            float distance = Vector3.Distance(V2.transform.position, transform.position);
+            float distance = Vector3.Distance(candidate.transform.position, transform.position);
             // The nearest candidate more than 10 units away and ahead of the player is the
             // target; while none such is found, there is none, as there is without a player.
-            if ((enemyClosecDistance == 0f || distance < enemyClosecDistance) && distance > 10f && _player != null && _player.position.x < V2.transform.position.x) // tim dich co hoanh do lon hon player
+            if ((enemyClosestDistance == 0f || distance < enemyClosestDistance) && distance > 10f && _player != null && _player.position.x < candidate.transform.position.x) // tim dich co hoanh do lon hon player
             {
-                enemyClosecDistance = distance;
-                enemyClosest = V2;
+                enemyClosestDistance = distance;
+                enemyClosest = candidate;
             }
-            else if (enemyClosecDistance == 0f)
+            else if (enemyClosestDistance == 0f)
             {
                 enemyClosest = null;
             }
