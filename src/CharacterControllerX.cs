@@ -405,7 +405,7 @@ public class CharacterControllerX : MonoBehaviour {
             // The flight ends only when all 20 rays, covering x to x+76, find ground not named
             // childBox. This way the hero never drops over a gap. A single miss keeps the flight
             // going.
-            bool isAngain = true;
+            bool isGroundAhead = true;
             for(int i = 0; i < 20; i++)
             {
                 Vector3 posStart = new Vector3 (transform.position.x + i * 4, transform.position.y, transform.position.z);
@@ -415,11 +415,11 @@ public class CharacterControllerX : MonoBehaviour {
                 }
                 else
                 {
-                    isAngain = false;
+                    isGroundAhead = false;
                 }
             }
 
-            if(isAngain)
+            if(isGroundAhead)
             {
                 isJetpack = false;
                 Gun.SetActive (true);
@@ -1178,8 +1178,7 @@ public class CharacterControllerX : MonoBehaviour {
 	/// </summary>
 	public void switchArmo()
 	{
-        string curretsArmo = PointController1.isSung;
-		switch(curretsArmo)
+		switch(PointController1.isSung)
 		{
 		case "Sung1":
 			for (int i = 0; i < arrSung.Length; i++) {

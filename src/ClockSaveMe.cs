@@ -19,9 +19,8 @@ public class ClockSaveMe : MonoBehaviour
     void StartCount()
     {
         gameObject.GetComponent<AudioSource>().Stop();
-        int s = PlayerPrefs.GetInt("Level");
         // The countdown starts only when the saved Level is 1.
-        if (s == 1)
+        if (PlayerPrefs.GetInt("Level") == 1)
         {
             // Any running tween on this object is stopped first so two countdowns never drive the
             // bar at once.
