@@ -161,8 +161,7 @@ public class UpgradeButton : MonoBehaviour {
 				
 				// A key that was never saved reads as 0, so the first purchase stores 1.
 				point = PlayerPrefs.GetInt("health");
-				int number = point+1;
-				PlayerPrefs.SetInt("health", number);
+				PlayerPrefs.SetInt("health", point+1);
 				// Saving right away keeps the new level if the app is closed before a normal save.
 				// The coin deduction above is not written to PlayerPrefs here.
 				PlayerPrefs.Save();
@@ -193,8 +192,7 @@ public class UpgradeButton : MonoBehaviour {
 				}
 
 				point = PlayerPrefs.GetInt("crates");
-				int number = point+1;
-				PlayerPrefs.SetInt("crates", number);
+				PlayerPrefs.SetInt("crates", point+1);
 				PlayerPrefs.Save();
 				PointController1.crates = PointController1.crates + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -219,8 +217,7 @@ public class UpgradeButton : MonoBehaviour {
 				}
 
 				point = PlayerPrefs.GetInt("magnet");
-				int number = point+1;
-				PlayerPrefs.SetInt("magnet", number);
+				PlayerPrefs.SetInt("magnet", point+1);
 				PlayerPrefs.Save();
 				PointController1.magnet = PointController1.magnet + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -245,8 +242,7 @@ public class UpgradeButton : MonoBehaviour {
 				}
 
 				point = PlayerPrefs.GetInt("damage");
-				int number = point+1;
-				PlayerPrefs.SetInt("damage", number);
+				PlayerPrefs.SetInt("damage", point+1);
 				PlayerPrefs.Save();
 				PointController1.damage = PointController1.damage + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -271,8 +267,7 @@ public class UpgradeButton : MonoBehaviour {
 				}
 
 				point = PlayerPrefs.GetInt("weapons");
-				int number = point+1;
-				PlayerPrefs.SetInt("weapons", number);
+				PlayerPrefs.SetInt("weapons", point+1);
 				PlayerPrefs.Save();
 				PointController1.weapons = PointController1.weapons + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -297,8 +292,7 @@ public class UpgradeButton : MonoBehaviour {
 				}
 
 				point = PlayerPrefs.GetInt("pant");
-				int number = point+1;
-				PlayerPrefs.SetInt("pant", number);
+				PlayerPrefs.SetInt("pant", point+1);
 				PlayerPrefs.Save();
 				PointController1.pant = PointController1.pant + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -323,8 +317,7 @@ public class UpgradeButton : MonoBehaviour {
 				}
 
 				point = PlayerPrefs.GetInt("shirt");
-				int number = point+1;
-				PlayerPrefs.SetInt("shirt", number);
+				PlayerPrefs.SetInt("shirt", point+1);
 				PlayerPrefs.Save();
 				PointController1.shirt = PointController1.shirt + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -349,8 +342,7 @@ public class UpgradeButton : MonoBehaviour {
 				}
 
 				point = PlayerPrefs.GetInt("support");
-				int number = point+1;
-				PlayerPrefs.SetInt("support", number);
+				PlayerPrefs.SetInt("support", point+1);
 				PlayerPrefs.Save();
 				PointController1.support = PointController1.support + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -375,8 +367,7 @@ public class UpgradeButton : MonoBehaviour {
 				}
 
 				point = PlayerPrefs.GetInt("stomp");
-				int number = point+1;
-				PlayerPrefs.SetInt("stomp", number);
+				PlayerPrefs.SetInt("stomp", point+1);
 				PlayerPrefs.Save();
 				PointController1.stomp = PointController1.stomp + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -396,8 +387,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = ES2.Load<int>("Sung1");
-				int number = point+1;
-				ES2.Save<int>(number, "Sung1");
+				ES2.Save<int>(point+1, "Sung1");
 				PlayerPrefs.Save();
 				PointController1.Sung1 = PointController1.Sung1 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -414,8 +404,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung2");
-				int number = point+1;
-				PlayerPrefs.SetInt("Sung2", number);
+				PlayerPrefs.SetInt("Sung2", point+1);
 				PlayerPrefs.Save();
 				PointController1.Sung2 = PointController1.Sung2 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -441,8 +430,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung3");
-				int number = point+1;
-				PlayerPrefs.SetInt("Sung3", number);
+				PlayerPrefs.SetInt("Sung3", point+1);
 				PlayerPrefs.Save();
 				PointController1.Sung3 = PointController1.Sung3 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -465,8 +453,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung4");
-				int number = point+1;
-				PlayerPrefs.SetInt("Sung4", number);
+				PlayerPrefs.SetInt("Sung4", point+1);
 				PlayerPrefs.Save();
 				PointController1.Sung4 = PointController1.Sung4 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -489,8 +476,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung5");
-				int number = point+1;
-				PlayerPrefs.SetInt("Sung5", number);
+				PlayerPrefs.SetInt("Sung5", point+1);
 				PlayerPrefs.Save();
 				PointController1.Sung5 = PointController1.Sung5 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -513,8 +499,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung6");
-				int number = point+1;
-				PlayerPrefs.SetInt("Sung6", number);
+				PlayerPrefs.SetInt("Sung6", point+1);
 				PlayerPrefs.Save();
 				PointController1.Sung6 = PointController1.Sung6 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -537,8 +522,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung7");
-				int number = point+1;
-				PlayerPrefs.SetInt("Sung7", number);
+				PlayerPrefs.SetInt("Sung7", point+1);
 				PlayerPrefs.Save();
 				PointController1.Sung7 = PointController1.Sung7 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -561,8 +545,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung8");
-				int number = point+1;
-				PlayerPrefs.SetInt("Sung8", number);
+				PlayerPrefs.SetInt("Sung8", point+1);
 				PlayerPrefs.Save();
 				PointController1.Sung8 = PointController1.Sung8 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -585,8 +568,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung9");
-				int number = point+1;
-				PlayerPrefs.SetInt("Sung9", number);
+				PlayerPrefs.SetInt("Sung9", point+1);
 				PlayerPrefs.Save();
 				PointController1.Sung9 = PointController1.Sung9 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -609,8 +591,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Sung10");
-				int number = point+1;
-				PlayerPrefs.SetInt("Sung10", number);
+				PlayerPrefs.SetInt("Sung10", point+1);
 				PlayerPrefs.Save();
 				PointController1.Sung10 = PointController1.Sung10 + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -634,8 +615,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Medical");
-				int number = point+1;
-				PlayerPrefs.SetInt("Medical", number);
+				PlayerPrefs.SetInt("Medical", point+1);
 				PlayerPrefs.Save();
 				PointController1.Medical = PointController1.Medical + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -653,8 +633,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Nuclear");
-				int number = point+1;
-				PlayerPrefs.SetInt("Nuclear", number);
+				PlayerPrefs.SetInt("Nuclear", point+1);
 				PlayerPrefs.Save();
 				PointController1.Nuclear = PointController1.Nuclear + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -672,8 +651,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Helicopter");
-				int number = point+1;
-				PlayerPrefs.SetInt("Helicopter", number);
+				PlayerPrefs.SetInt("Helicopter", point+1);
 				PlayerPrefs.Save();
 				PointController1.Helicopter = PointController1.Helicopter + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -691,8 +669,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Magnet");
-				int number = point+1;
-				PlayerPrefs.SetInt("Magnet", number);
+				PlayerPrefs.SetInt("Magnet", point+1);
 				PlayerPrefs.Save();
 				PointController1.Magnet = PointController1.Magnet + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -710,8 +687,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Booster");
-				int number = point+1;
-				PlayerPrefs.SetInt("Booster", number);
+				PlayerPrefs.SetInt("Booster", point+1);
 				PlayerPrefs.Save();
 				PointController1.Booster = PointController1.Booster + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -729,8 +705,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Canon");
-				int number = point+1;
-				PlayerPrefs.SetInt("Canon", number);
+				PlayerPrefs.SetInt("Canon", point+1);
 				PlayerPrefs.Save();
 				PointController1.Canon = PointController1.Canon + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -748,8 +723,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("Shield");
-				int number = point+1;
-				PlayerPrefs.SetInt("Shield", number);
+				PlayerPrefs.SetInt("Shield", point+1);
 				PlayerPrefs.Save();
 				PointController1.Shield = PointController1.Shield + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
@@ -767,8 +741,7 @@ public class UpgradeButton : MonoBehaviour {
 			{
 				SaveVariables.coin -= int.Parse(Gia.text);
 				point = PlayerPrefs.GetInt("AirPlane");
-				int number = point+1;
-				PlayerPrefs.SetInt("AirPlane", number);
+				PlayerPrefs.SetInt("AirPlane", point+1);
 				PlayerPrefs.Save();
 				PointController1.AirPlane = PointController1.AirPlane + 1;
 				_3Point.GetComponent<PointController>().UpgradeDialog();
