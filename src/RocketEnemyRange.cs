@@ -15,8 +15,8 @@ public class RocketEnemyRange : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-        float yInput = Time.deltaTime * moveSpeed;
-        transform.Translate(yInput, 0, 0);
+        float moveX = Time.deltaTime * moveSpeed;
+        transform.Translate(moveX, 0, 0);
 	}
     void OnTriggerEnter2D(Collider2D collider)
     {

@@ -16,8 +16,8 @@ public class SortLayerMesh : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		MeshRenderer myLay =  this.gameObject.GetComponent<MeshRenderer>();
-		myLay.sortingLayerName = layerName;
-		myLay.sortingOrder = layerSort;
+		MeshRenderer meshRenderer =  this.gameObject.GetComponent<MeshRenderer>();
+		meshRenderer.sortingLayerName = layerName;
+		meshRenderer.sortingOrder = layerSort;
 	}
 }

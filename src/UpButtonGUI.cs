@@ -39,7 +39,7 @@ public class UpButtonGUI : MonoBehaviour
         }
     }
 
-    private IEnumerator DislayLoadingScene(string level)
+    private IEnumerator DisplayLoadingScene(string level)
     {
         this.progress.enabled = true;
         AsyncOperation asyncO = Application.LoadLevelAsync(level);
@@ -49,7 +49,6 @@ public class UpButtonGUI : MonoBehaviour
             this.progress.text = "Progress is : " + this.localProgress + "%";
             yield return null;
         }
-        yield break;
     }
 
     }
