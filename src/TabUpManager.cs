@@ -108,9 +108,6 @@ public class TabUpManager : MonoBehaviour
         if (activeTab != 0)
         {
             this.closeActiveTab(activeTab);
-            if (tabcode == this.type)
-            {
-            }
         }
         activeTab = tabcode;
         switch (tabcode)
